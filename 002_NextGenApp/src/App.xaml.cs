@@ -12,7 +12,7 @@ namespace NextGenApp
     public partial class App : Application
     {
 
-        public static MobileServiceClient _service = new MobileServiceClient("https://mobile-backend.example");
+        public static MobileServiceClient _service = new MobileServiceClient(Settings.MobileBackend("https://mobile-backend.example"));
 
         public static string currentState;
 

@@ -1,0 +1,11 @@
+namespace NextGenApp.Interfaces
+{
+    public interface ICredentialsService
+    {
+        bool DoCredentialsExist();
+
+        void SaveCredentials(string userName, string password);
+
+        void DeleteCredentials();
+    }
+}

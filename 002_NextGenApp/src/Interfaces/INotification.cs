@@ -1,0 +1,6 @@
+namespace NextGenApp.Interfaces
+{
+    public interface INotification
+    {
+    }
+}
