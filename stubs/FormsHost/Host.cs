@@ -7,6 +7,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -24,7 +25,14 @@ namespace FormsHost
 
         public Thread Thread { get; private set; }
 
-        public override void Post (SendOrPostCallback d, object state) => queue.Add (() => d (state));
+        public override void Post (SendOrPostCallback d, object state)
+        {
+            try {
+                queue.Add (() => d (state));
+            } catch (InvalidOperationException) {
+                // The host has quit: work that arrives later is dropped, as with a closed app.
+            }
+        }
 
         public void Complete () => queue.CompleteAdding ();
 
@@ -110,17 +118,37 @@ namespace FormsHost
                     if (shown == flyout) {
                         detail.SendDisappearing ();
                         Print ("page: " + Describe (flyout));
+                        Render (flyout, 360, 640);
                         flyout.Detail.SendAppearing ();
                     }
                     detail = flyout.Detail;
                 };
             }
             Print ("page: " + Describe (page));
-            page.IsPlatformEnabled = true;
-            page.Layout (new Rectangle (0, 0, 360, 640));
+            Render (page, 360, 640);
             page.SendAppearing ();
             if (page is FlyoutPage shownFlyout)
                 shownFlyout.Detail.SendAppearing ();
+        }
+
+        /// <summary>The element and everything under it, a list row's view included.</summary>
+        public static IEnumerable<Element> Tree (Element element)
+        {
+            var children = element is ViewCell cell ? new Element[] { cell.View } : ((IElementController) element).LogicalChildren.ToArray ();
+            return new[] { element }.Concat (children.SelectMany (Tree));
+        }
+
+        /// <summary>
+        /// What a platform does when it puts an element on screen: its renderers enable it and
+        /// all under it, and it is laid out at the width given (and its own height, if none is given).
+        /// </summary>
+        public static void Render (VisualElement element, double width, double height = double.NaN)
+        {
+            foreach (var visual in Tree (element).OfType<VisualElement> ())
+                visual.IsPlatformEnabled = true;
+            if (double.IsNaN (height))
+                height = element.Measure (width, double.PositiveInfinity).Request.Height;
+            element.Layout (new Rectangle (0, 0, width, height));
         }
 
         public static string Describe (Page page)

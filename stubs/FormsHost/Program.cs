@@ -30,7 +30,7 @@ namespace FormsHost
                     else
                         Host.Loop.Post (_ => Run (command), null);
                 }
-                Host.Loop.Complete ();
+                Host.Loop.Post (_ => Host.Loop.Complete (), null);
             }) { IsBackground = true }.Start ();
             Host.Loop.Run ();
         }
@@ -118,7 +118,7 @@ namespace FormsHost
                 var rows = ((ITemplatedItemsView<Cell>) list).TemplatedItems;
                 children = new Element[] { list.HeaderElement }.Where (h => h != null).Concat (rows.Select (cell => {
                     if (cell is ViewCell row)
-                        row.View.Layout (new Rectangle (0, 0, 340, row.View.Measure (340, double.PositiveInfinity).Request.Height));
+                        Host.Render (row.View, 340);
                     return cell;
                 }));
                 break;

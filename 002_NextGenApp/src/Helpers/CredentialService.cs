@@ -32,7 +32,8 @@ namespace NextGenApp.Helpers
 
         public void DeleteCredentials()
         {
-            File.Delete(FilePath);
+            if (DoCredentialsExist())
+                File.Delete(FilePath);
         }
     }
 }
