@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Microsoft.WindowsAzure.MobileServices;
 using Xamarin.Forms;
 using Xunit;
 using FormsHost;
@@ -97,6 +98,26 @@ namespace NextGenApp.Tests
                 Assert.IsType<AuthenticateView>(Application.Current.MainPage);
                 Assert.False(new CredentialService().DoCredentialsExist());
             });
+        }
+
+        [Fact]
+        public async Task SignInWithoutBackendGivesAlertAndStays()
+        {
+            var service = App._service;
+            App._service = new MobileServiceClient("http://127.0.0.1:9");
+            try
+            {
+                await SignIn("alice", "alice-pass");
+                await Ui(() =>
+                {
+                    Assert.Equal("Sign In: The server can't be reached. Please try again later.", Host.Alerts.Single());
+                    Assert.IsType<AuthenticateView>(Application.Current.MainPage);
+                });
+            }
+            finally
+            {
+                App._service = service;
+            }
         }
 
         [Fact]
