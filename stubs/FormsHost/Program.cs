@@ -92,7 +92,6 @@ namespace FormsHost
             case Button button: return button.Text;
             case Entry entry: return entry.Text ?? "";
             case Image image: return (image.Source as FileImageSource)?.File ?? (image.Source as UriImageSource)?.Uri.ToString ();
-            case Cell _: return null;
             default: return null;
             }
         }

@@ -15,12 +15,12 @@ namespace Microsoft.WindowsAzure.MobileServices
     {
         static readonly HttpClient http = new HttpClient ();
 
+        readonly Uri mobileAppUri;
+
         public MobileServiceClient (string mobileAppUri)
         {
-            MobileAppUri = new Uri (mobileAppUri);
+            this.mobileAppUri = new Uri (mobileAppUri);
         }
-
-        public Uri MobileAppUri { get; }
 
         public IMobileServiceTable<T> GetTable<T> ()
         {
@@ -29,7 +29,7 @@ namespace Microsoft.WindowsAzure.MobileServices
 
         internal async Task<List<T>> ReadTableAsync<T> ()
         {
-            var request = new HttpRequestMessage (HttpMethod.Get, MobileAppUri.AbsoluteUri.TrimEnd ('/') + "/tables/" + typeof (T).Name);
+            var request = new HttpRequestMessage (HttpMethod.Get, mobileAppUri.AbsoluteUri.TrimEnd ('/') + "/tables/" + typeof (T).Name);
             request.Headers.Add ("ZUMO-API-VERSION", "2.0.0");
             using (var response = await http.SendAsync (request).ConfigureAwait (false)) {
                 response.EnsureSuccessStatusCode ();

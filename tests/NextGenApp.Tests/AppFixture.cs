@@ -38,6 +38,7 @@ namespace NextGenApp.Tests
                 root = root.Parent;
             string dll = Path.Combine(root.FullName, "stubs", "Backend", "bin", output.Parent.Name, output.Name, "Backend.dll");
             backend = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --urls {Address}") { RedirectStandardOutput = true });
+            backend.BeginOutputReadLine(); // its log is read and dropped, so a full pipe never stops it
             using (var http = new System.Net.Http.HttpClient())
                 for (int i = 0; ; i++) {
                     try { http.GetStringAsync(Address + "/tweets/examplecompany").Wait(); break; }
