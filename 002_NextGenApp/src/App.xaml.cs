@@ -37,9 +37,9 @@ namespace NextGenApp
             
             InitializeComponent();
 
-            // A parameter other than "Tips" or "Events" leaves this fresh MainView showing rather
-            // than mainView.
-            MainPage = new MainView();
+            // A parameter other than "Tips" or "Events" leaves mainView showing, the menu that the
+            // pages' back buttons return to.
+            MainPage = mainView;
 
             CredentialsService = new CredentialService();
 

@@ -30,6 +30,8 @@ namespace NextGenApp.Tests
                 var app = new App();
                 Assert.Same(App.mainView, app.MainPage);
                 Assert.IsType<HomeView>(DetailRoot(App.mainView));
+                // Any other launch parameter shows the same menu, the one that back returns to.
+                Assert.Same(App.mainView, new App("Home").MainPage);
             });
         }
 

@@ -67,6 +67,27 @@ namespace NextGenApp.Tests
         }
 
         [Fact]
+        public async Task FeedFollowsTheActiveSwitch()
+        {
+            // Twitter picked while the posts still load: the posts, read last, stay out.
+            var (home, model) = await Ui(() =>
+            {
+                var page = new HomeView();
+                return (page, (HomeViewModel)page.BindingContext);
+            });
+            var posts = await Ui(() => model.facebookData());
+            await Ui(() => model.TwitterCommand.Execute(null));
+            await posts;
+            await Until(() => !model.IsLoading);
+            await Ui(() => Assert.Equal(new[] { "Join us at the open day!", "Tax workshop on 21 March." }, model.Posts.Select(p => p.Message)));
+
+            // Home appearing again loads the posts, and Facebook is highlighted with them.
+            await Ui(() => home.SendAppearing());
+            await Until(() => !model.IsLoading && model.Posts.Count == 3);
+            await Ui(() => Assert.Equal("facebook.png", model.FacebookImage));
+        }
+
+        [Fact]
         public async Task UnreachableGraphShowsOfflinePanel()
         {
             string graph = Environment.GetEnvironmentVariable("NEXTGENAPP_GRAPH");

@@ -28,7 +28,7 @@ namespace NextGenApp.ViewModels
 
         public HomeViewModel()
         {
-            FacebookCommand = new Command(async () => { Highlight(true); await facebookData(); });
+            FacebookCommand = new Command(async () => await facebookData());
             TwitterCommand = new Command(async () => { Highlight(false); await twitterData(); });
             Highlight(true);
         }
@@ -74,8 +74,13 @@ namespace NextGenApp.ViewModels
             return JsonConvert.DeserializeObject<T>(await client.GetStringAsync(Settings.GraphApi + "/" + path));
         }
 
+        // Counts the loads begun; only the latest one fills the feed and ends the loading.
+        int latest;
+
         public async Task facebookData()
         {
+            int load = ++latest;
+            Highlight(true);
             IsLoading = true;
             try
             {
@@ -95,25 +100,27 @@ namespace NextGenApp.ViewModels
                     post.Label1 = "Likes";
                     post.Label2 = "Comments";
                 }
-                Show(page.Posts.ToArray());
+                Show(load, page.Posts.ToArray());
             }
             catch (Exception)
             {
-                Show(null);
+                Show(load, null);
             }
             finally
             {
-                IsLoading = false;
+                if (load == latest)
+                    IsLoading = false;
             }
         }
 
         async Task twitterData()
         {
+            int load = ++latest;
             IsLoading = true;
             try
             {
                 var tweets = await App.MSoapService.GetTweets();
-                Show(tweets.Select(t => new Post
+                Show(load, tweets.Select(t => new Post
                 {
                     Message = t.Message,
                     MediaUrl = t.url,
@@ -127,19 +134,23 @@ namespace NextGenApp.ViewModels
             }
             catch (Exception)
             {
-                Show(null);
+                Show(load, null);
             }
             finally
             {
-                IsLoading = false;
+                if (load == latest)
+                    IsLoading = false;
             }
         }
 
         /// <summary>
-        /// Puts the posts in the feed; null means the service could not be reached.
+        /// Puts the posts of the latest load in the feed; null means the service could not be
+        /// reached.
         /// </summary>
-        void Show(Post[] posts)
+        void Show(int load, Post[] posts)
         {
+            if (load != latest)
+                return;
             Posts.Clear();
             foreach (var post in posts ?? new Post[0])
                 Posts.Add(post);
