@@ -101,10 +101,10 @@ namespace NextGenApp.Views
 
         void TapGestureRecognizer_Tapped_2(object sender, EventArgs e)
         {
-            var grid = sender as StackLayout;
+            var stack = sender as StackLayout;
             // The link URL is carried in ClassId, bound to Link in the template; Uri throws if it
             // is empty or not absolute.
-            Device.OpenUri(new Uri(grid.ClassId));
+            Device.OpenUri(new Uri(stack.ClassId));
         }
 
         private async void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
